@@ -12,6 +12,7 @@ public static class Scenes
 	{
 		Console.WriteLine("scene " + name);
 		if (name == "opening") opening();
+		else if (name == "gameAKA") gameAKA();
 		else Console.WriteLine("scene " + name + " is not there yet");
 	}
 
@@ -23,6 +24,46 @@ public static class Scenes
 		o.anim_logo = new GameObject("anim_logo").AddComponent<anim_move>();
 		o.speaker_voice = new GameObject("speaker_voice").AddComponent<AudioSource>();
 		o.speaker_back = new GameObject("speaker_back").AddComponent<AudioSource>();
+	}
+
+	static void gameAKA()
+	{
+		game_pajak g = new GameObject("gameAKA").AddComponent<game_pajak>();
+		Art(g);
+		g.tex_host = null;
+		g.fore_level = Textures("fore_level", 3);
+		g.angka_choice = Textures("angka_choice", 4);
+		g.voice_benar = Clips("voice_benar", 5);
+		g.voice_salah = Clips("voice_salah", 2);
+		g.anim_level = new anim_move[4];
+		for (int i = 0; i < 4; i++) g.anim_level[i] = new GameObject("anim_level" + i).AddComponent<anim_move>();
+		g.popup_level = new GameObject("popup_level").AddComponent<anim_popup>();
+		g.popup_ok = new GameObject("popup_ok").AddComponent<anim_popup>();
+		g.popup_cancel = new GameObject("popup_cancel").AddComponent<anim_popup>();
+		g.hi_logo = Hilight("hi_logo");
+		g.hi_tombol = new hilight_anim[4];
+		for (int i = 0; i < 4; i++) g.hi_tombol[i] = Hilight("hi_tombol" + i);
+		g.host_jumpin = Host(g, "jumpin", false);
+		g.host_jumpout = Host(g, "jumpout", false);
+		g.host_benar = Host(g, "benar", true);
+		g.host_salah = Host(g, "salah", true);
+		g.host_timeout = Host(g, "timeout", true);
+		g.anim_stage = new GameObject("anim_stage").AddComponent<Animation>();
+		g.anim_stage.AddClip("establish", 5);
+		g.anim_stage.AddClip("pan to host", 1.5f);
+		g.anim_stage.AddClip("pan to monitor", 1.5f);
+		g.anim_stage.Play("establish");
+		g.anim_host = new GameObject("anim_host").AddComponent<Animation>();
+		g.anim_host.AddClip("senang", 1);
+		g.anim_host.AddClip("sedih", 1);
+		g.acu_cam = new GameObject("acu_cam").transform;
+		g.host_transform = new GameObject("host").transform;
+		g.wajah_sedih = new GameObject("wajah_sedih");
+		g.wajah_senang = new GameObject("wajah_senang");
+		g.speaker_voice = new GameObject("speaker_voice").AddComponent<AudioSource>();
+		g.speaker_efek = new GameObject("speaker_efek").AddComponent<AudioSource>();
+		g.speaker_efek2 = new GameObject("speaker_efek2").AddComponent<AudioSource>();
+		g.speaker_back = new GameObject("speaker_back").AddComponent<AudioSource>();
 	}
 
 	/// <summary>
@@ -44,6 +85,22 @@ public static class Scenes
 		Texture2D[] tex = new Texture2D[count];
 		for (int i = 0; i < count; i++) tex[i] = new Texture2D { name = name + i };
 		return tex;
+	}
+
+	static AudioClip[] Clips(string name, int count)
+	{
+		AudioClip[] clips = new AudioClip[count];
+		for (int i = 0; i < count; i++) clips[i] = new AudioClip { name = name + i };
+		return clips;
+	}
+
+	static host_anim Host(game_pajak sistem, string name, bool loop)
+	{
+		host_anim h = new GameObject(name).AddComponent<host_anim>();
+		h.tex = Textures("host_" + name, 6);
+		h.loop = loop;
+		h.sistem = sistem;
+		return h;
 	}
 
 	static hilight_anim Hilight(string name)
