@@ -13,7 +13,8 @@ public static class Scenes
 		Console.WriteLine("scene " + name);
 		if (name == "opening") opening();
 		else if (name == "gameAKA") gameAKA();
-		else Console.WriteLine("scene " + name + " is not there yet");
+		else if (name == "survey") Art(new GameObject("survey").AddComponent<survey_page>());
+		else Console.WriteLine("no scene " + name);
 	}
 
 	static void opening()

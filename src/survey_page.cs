@@ -86,6 +86,7 @@ public class survey_page : MonoBehaviour
 			
 			daftar_soal[i].pilih = -1;
 			daftar_soal[i].param = 0;
+			daftar_soal[i].tipe = 1;
 			
 		}
 	}
@@ -343,9 +344,6 @@ public class survey_page : MonoBehaviour
 		sedang_loading = true;
 		
 		string url = "http://survey-server.example/surveypajak/update_data.php?";
-		daftar_soal[1].pilih = 2;
-		daftar_soal[2].pilih = 2;
-		daftar_soal[3].pilih = 2;
 		
 		// The query takes the form s1=v&s2=v&...; each value is param when tipe is 0 or pilih when
 		// tipe is 1, and is left out for any other tipe.
