@@ -42,6 +42,11 @@ public class QuizTests
 		Until(() => GUI.buttons.Count >= 4 || GUI.labels.Exists(l => l.StartsWith("LEVEL")) || Game().sedang_panning != 0);
 	}
 
+	static void AnswerWrong()
+	{
+		Player.Command("click " + (Answer() + 1) % 4);
+	}
+
 	static void PlayLevel(int level)
 	{
 		StartLevel(level);
@@ -91,7 +96,7 @@ public class QuizTests
 		Player.Start("gameAKA");
 		StartLevel(1);
 		AnswerRight();
-		Player.Command("click " + (Answer() + 1) % 4);
+		AnswerWrong();
 		Until(() => Game().show_betul > 0);
 		Ending();
 		Assert.True(Game().wajah_sedih.active);
@@ -157,17 +162,15 @@ public class QuizTests
 		Player.Start("gameAKA");
 		game_pajak first = Game();
 		StartLevel(1);
-		Player.Command("click " + (Answer() + 1) % 4);
+		AnswerWrong();
 		Ending();
-		Until(() => GUI.buttons.Count == 2);
 		Player.Command("click 0");
 		Player.Command("wait 1");
 		Assert.NotSame(first, Game());
 		Assert.Equal(2, output.ToString().Split("scene gameAKA").Length - 1);
 		StartLevel(1);
-		Player.Command("click " + (Answer() + 1) % 4);
+		AnswerWrong();
 		Ending();
-		Until(() => GUI.buttons.Count == 2);
 		Player.Command("click 1");
 		Player.Command("wait 1");
 		Assert.True(Engine.quit);
