@@ -32,10 +32,10 @@ public static class Scenes
 		game_pajak g = new GameObject("gameAKA").AddComponent<game_pajak>();
 		Art(g);
 		g.tex_host = null;
-		g.fore_level = Textures("fore_level", 3);
-		g.angka_choice = Textures("angka_choice", 4);
-		g.voice_benar = Clips("voice_benar", 5);
-		g.voice_salah = Clips("voice_salah", 2);
+		g.fore_level = Art<Texture2D>("fore_level", 3);
+		g.angka_choice = Art<Texture2D>("angka_choice", 4);
+		g.voice_benar = Art<AudioClip>("voice_benar", 5);
+		g.voice_salah = Art<AudioClip>("voice_salah", 2);
 		g.anim_level = new anim_move[4];
 		for (int i = 0; i < 4; i++) g.anim_level[i] = new GameObject("anim_level" + i).AddComponent<anim_move>();
 		g.popup_level = new GameObject("popup_level").AddComponent<anim_popup>();
@@ -81,24 +81,17 @@ public static class Scenes
 		}
 	}
 
-	static Texture2D[] Textures(string name, int count)
+	static T[] Art<T>(string name, int count) where T : UnityEngine.Object, new()
 	{
-		Texture2D[] tex = new Texture2D[count];
-		for (int i = 0; i < count; i++) tex[i] = new Texture2D { name = name + i };
-		return tex;
-	}
-
-	static AudioClip[] Clips(string name, int count)
-	{
-		AudioClip[] clips = new AudioClip[count];
-		for (int i = 0; i < count; i++) clips[i] = new AudioClip { name = name + i };
-		return clips;
+		T[] art = new T[count];
+		for (int i = 0; i < count; i++) art[i] = new T { name = name + i };
+		return art;
 	}
 
 	static host_anim Host(game_pajak sistem, string name, bool loop)
 	{
 		host_anim h = new GameObject(name).AddComponent<host_anim>();
-		h.tex = Textures("host_" + name, 6);
+		h.tex = Art<Texture2D>("host_" + name, 6);
 		h.loop = loop;
 		h.sistem = sistem;
 		return h;
@@ -107,7 +100,7 @@ public static class Scenes
 	static hilight_anim Hilight(string name)
 	{
 		hilight_anim h = new GameObject(name).AddComponent<hilight_anim>();
-		h.tex = Textures(name, 3);
+		h.tex = Art<Texture2D>(name, 3);
 		return h;
 	}
 }
