@@ -36,7 +36,7 @@ public class anim_move : MonoBehaviour
     {
         if (!(t <= 0))
         {
-            t = t - Time.fixedDeltaTime;
+            t = t - Time.deltaTime;
             if (!(t >= 0))
             {
                 t = 0;

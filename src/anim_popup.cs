@@ -35,7 +35,7 @@ public class anim_popup : MonoBehaviour
     {
         if (!(t <= 0))
         {
-            t = t - Time.fixedDeltaTime;
+            t = t - Time.deltaTime;
             if (!(t >= 0))
             {
                 t = 0;

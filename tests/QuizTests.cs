@@ -177,6 +177,30 @@ public class QuizTests
 	}
 
 	[Fact]
+	public void SlideAndPopupLastTheirDurationAtAnotherFrameRate()
+	{
+		Time.deltaTime = 0.04f;
+		try
+		{
+			Player.Start("gameAKA");
+			Until(() => Game().anim_level[0].siap);
+			Player.Command("wait 0.4");
+			Assert.False(Game().anim_level[0].finished);
+			Player.Command("wait 0.2");
+			Assert.True(Game().anim_level[0].finished);
+			Until(() => Game().popup_level.siap);
+			Player.Command("wait 1.1");
+			Assert.False(Game().popup_level.finished);
+			Player.Command("wait 0.2");
+			Assert.True(Game().popup_level.finished);
+		}
+		finally
+		{
+			Time.deltaTime = 0.02f;
+		}
+	}
+
+	[Fact]
 	public void ShuffleKeepsEachItemOnce()
 	{
 		Player.Start("gameAKA");
