@@ -57,7 +57,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime = 0.02f;
-		public static float fixedDeltaTime = 0.02f;
 	}
 
 	public static class Input
