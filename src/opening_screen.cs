@@ -73,6 +73,7 @@ public class opening_screen : MonoBehaviour
 				StartCoroutine(anim_logo.set_aktif(0.7f));
 				//play sound
 				StartCoroutine(set_voice());
+				return;
 			}
 		}else{
 			// At 5000 units per second the slide from 1000 takes 0.2 s; the clamp stops it exactly

@@ -31,12 +31,12 @@ public class OpeningTests
 	}
 
 	[Fact]
-	public void EscapeQuitsOnTheSplashAndOnTheMainScreen()
+	public void EscapeSkipsTheSplashAndQuitsTheMainScreen()
 	{
 		Player.Start("opening");
 		Player.Command("wait 1");
 		Player.Command("esc");
-		Assert.True(Engine.quit);
+		Assert.False(Engine.quit);
 		Assert.Contains("bg", GUI.textures);
 
 		Player.Start("opening");
