@@ -34,7 +34,13 @@ public static class Player
 		}
 		else if (words[0] == "click")
 		{
-			Rect b = GUI.buttons[int.Parse(words[1])];
+			int n = int.Parse(words[1]);
+			if (n < 0 || n >= GUI.buttons.Count)
+			{
+				Console.WriteLine("no button " + n);
+				return;
+			}
+			Rect b = GUI.buttons[n];
 			Engine.click = new Vector3(b.x + b.width / 2, b.y + b.height / 2, 0);
 			Engine.Frame();
 		}
