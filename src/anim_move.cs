@@ -7,7 +7,7 @@ public class anim_move : MonoBehaviour
 {
     public anim_move()
     {
-        this.durasi = (float)0.5;
+        this.durasi = 0.5f;
         this.jarak_x = 300;
         this.jarak_y = 300;
         this.start_scale = 2;
@@ -34,10 +34,10 @@ public class anim_move : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(t <= 0))
+        if (t > 0)
         {
             t = t - Time.deltaTime;
-            if (!(t >= 0))
+            if (t < 0)
             {
                 t = 0;
                 finished = true;
@@ -46,17 +46,13 @@ public class anim_move : MonoBehaviour
             // tnorm runs 0 to 1 as t counts down from durasi, so durasi must be above zero. At
             // tnorm 0.5 with defaults: pos_x 150, pos_y 150+200=350, scale 1.5.
             float tnorm = (durasi - t) / durasi;
-            float sinT = tnorm * (float)3.141592653589793;
+            float sinT = tnorm * Mathf.PI;
             pos_x = jarak_x - tnorm * jarak_x;
             // The sine term lifts the path into an arc that peaks at amp halfway and returns to
             // zero at the end.
             pos_y = jarak_y - tnorm * jarak_y + amp * Mathf.Sin(sinT);
             scale = start_scale - tnorm * (start_scale - 1);
         }
-    }
-
-    public virtual void Main()
-    {
     }
 
     public float durasi;

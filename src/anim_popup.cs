@@ -7,10 +7,10 @@ public class anim_popup : MonoBehaviour
 {
     public anim_popup()
     {
-        this.durasi = (float)1.25;
+        this.durasi = 1.25f;
         this.jarak_x = 300;
         this.jarak_y = 300;
-        this.max_scale = (float)1.25;
+        this.max_scale = 1.25f;
         this.amp = 200;
         this.scale = 2;
     }
@@ -24,7 +24,7 @@ public class anim_popup : MonoBehaviour
         siap = false;
         finished = false;
         // A near-zero scale hides the element until the delay ends.
-        scale = (float)0.01;
+        scale = 0.01f;
         yield return new WaitForSeconds(lama);
         t = durasi;
         siap = true;
@@ -33,10 +33,10 @@ public class anim_popup : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(t <= 0))
+        if (t > 0)
         {
             t = t - Time.deltaTime;
-            if (!(t >= 0))
+            if (t < 0)
             {
                 t = 0;
                 finished = true;
@@ -44,7 +44,7 @@ public class anim_popup : MonoBehaviour
 
             // tnorm runs 0 to 3: the first third grows scale linearly from 0 to max_scale.
             float tnorm = (durasi - t) * 3.0f / durasi;
-            if (!(tnorm > 1))
+            if (tnorm <= 1)
             {
                 scale = tnorm * max_scale;
             }
@@ -53,15 +53,11 @@ public class anim_popup : MonoBehaviour
                 float tn = (tnorm - 1) / 2;
                 // tn runs 0 to 1 from a phase of pi/2 over two full cycles, so the wobble starts
                 // at max_scale.
-                float c = (float)1.5707963267949 + tn * 4 * (float)3.141592653589793;
+                float c = Mathf.PI / 2 + tn * 4 * Mathf.PI;
                 // The amplitude shrinks to zero at tn 1, so scale settles at exactly 1.
                 scale = 1 + (1 - tn) * (max_scale - 1) * Mathf.Sin(c);
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 
     public float px;

@@ -38,6 +38,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float PI = (float)Math.PI;
+
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 
 		public static float Floor(float f) { return (float)Math.Floor(f); }
