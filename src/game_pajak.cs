@@ -181,7 +181,6 @@ public void start_game(){
 	XmlNodeList list_soal = nodexml.ChildNodes[level].ChildNodes;
 	int count = list_soal.Count;
 	daftar_soal = new soal_type[count];
-	daftar_soal = new soal_type[count];
 	daftar_index = new int[count];
 				
 	for (int i=0;i<count;i++){
@@ -208,9 +207,8 @@ public void start_game(){
 		// Rows 0 and 2 sit off-screen to the right and rows 1 and 3 to the left, so the rows slide
 		// in from alternate sides.
 		a_geser[i] = (i == 0 || i == 2) ? 1 : -1;
-		float t = i;
 		// Each row waits 0.1 s more than the one above it, so row 3 always starts last.
-		siap_geser[i] = t*itv_geser;
+		siap_geser[i] = i*itv_geser;
 		belum_out[i] = true;
 	}
 	mode_geser = -1;
@@ -248,9 +246,8 @@ public void Update(){
 			if(step==0){
 				step = 1;
 				for(int i=0;i<3;i++){
-					float time = i;
 					StartCoroutine(
-						anim_level[i].set_aktif(0.1f+time*0.25f)
+						anim_level[i].set_aktif(0.1f+i*0.25f)
 					);
 				}
 
@@ -302,9 +299,8 @@ public void Update(){
 			host_transform.Rotate(0,90,0);
 			step = 1;
 			for(int i=0;i<3;i++){
-				float time = i;
 				StartCoroutine(
-					anim_level[i].set_aktif(0.1f+time*0.25f)
+					anim_level[i].set_aktif(0.1f+i*0.25f)
 				);
 			}
 
@@ -526,7 +522,7 @@ public IEnumerator gocapgocap(){
 /// </summary>
 public IEnumerator jawab(){
 	
-	jawaban_betul = (pos_choice == daftar_soal[daftar_index[pos_soal]].jawaban) ? true : false;
+	jawaban_betul = pos_choice == daftar_soal[daftar_index[pos_soal]].jawaban;
 	if(!jawaban_betul) i_betul = daftar_soal[daftar_index[pos_soal]].jawaban;
 	
 	timer_aktif = false;
@@ -692,8 +688,7 @@ int i_betul = -1;
 		} else {
 			for (int i=0;i<4;i++){
 				v_geser[i] = 1;
-				float t = i;
-				siap_geser[i] = t*itv_geser;
+				siap_geser[i] = i*itv_geser;
 				belum_out[i] = true;
 			}
 			mode_geser = -1;
@@ -763,9 +758,8 @@ int i_betul = -1;
 			timer_aktif = false;
 			mode_geser = 0;
 			for(int i=0;i<3;i++){
-				float time = i;
 				StartCoroutine(
-					anim_level[i].set_aktif(0.1f+time*0.25f)
+					anim_level[i].set_aktif(0.1f+i*0.25f)
 				);
 			}
 			
@@ -792,14 +786,11 @@ int i_betul = -1;
 		skala = h/1280;
 		float skala_horz = w/850;
 		Rect box = new Rect(0,0,1,1);
-		Rect box2 = new Rect(0,0,1,1);
 		float selx = 0;
 		float sely = 0;
 		float selw = w;
 		float selh = h;
 		float yy = 0;
-		float xx = 0;
-		float wrap = 100;
 		float cl = 1;
 		float cdlx = 0;
 		float cdly = 0;
@@ -1023,7 +1014,7 @@ int i_betul = -1;
 				selx = (w-selw)/2;
 				yy = 0;
 				int i = i_betul;
-				float betulx = (selx)+selw/2;
+				float betulx = selx+selw/2;
 				float betuly = sely+i*(selh + yy) + selh/2;
 				float itv = 0.25f;
 				float b_y = 615*skala;
@@ -1031,7 +1022,7 @@ int i_betul = -1;
 				cdlx = 0;
 				// The correct row moves to b_y with a sine hump of up to 300*skala at the
 				// midpoint, so it rises in an arc while it grows to 1.25x.
-				cdly = (b_y-betuly)*show_betul + Mathf.Sin(show_betul*3.1415927f)*300*skala;
+				cdly = (b_y-betuly)*show_betul + Mathf.Sin(show_betul*Mathf.PI)*300*skala;
 				box.width = selw+selw*0.1f*cl;
 				box.height = selh*cl;
 				selx = betulx + cdlx;
