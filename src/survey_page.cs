@@ -141,7 +141,7 @@ public class survey_page : MonoBehaviour
 		
 		// Header and footer scale by width so they always span the screen; other parts scale by
 		// height.
-		float s2 = w/850;
+		float skala_horz = w/850;
 		
 		Rect scr = new Rect(0,0,1,1);
 		
@@ -195,14 +195,14 @@ public class survey_page : MonoBehaviour
 			scr.y = (h-scr.height)/2;
 			GUI.DrawTexture(scr, bg_survey, ScaleMode.StretchToFill, true, 10.0f);	
 			
-			scr.width = 850*s2;
-			scr.height = 120*s2;
+			scr.width = 850*skala_horz;
+			scr.height = 120*skala_horz;
 			scr.x = (w-scr.width)/2;
 			scr.y = 0;
 			GUI.DrawTexture(scr, header, ScaleMode.StretchToFill, true, 10.0f);	
 			
-			scr.width = 850*s2;
-			scr.height = 120*s2;
+			scr.width = 850*skala_horz;
+			scr.height = 120*skala_horz;
 			scr.x = (w-scr.width)/2;
 			scr.y = h-scr.height;
 			GUI.DrawTexture(scr, footer, ScaleMode.StretchToFill, true, 10.0f);
